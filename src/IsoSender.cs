@@ -95,10 +95,9 @@ namespace Telvelin.PLC.Driver.Simenss
             packet.Push(payload.PopBytes(payloadLength), false);
             _stream.Write(packet.PopBytes(packetLength), 0, packetLength);
 
-            var tpkt = ByteBuffer.Allocate(4);
-            tpkt.Push(Receive(4), false);
-            tpkt.PopUshort(false);
-            var reply = Receive(tpkt.PopUshort(false) - 4);
+            // TPKT: version, reserved, then the whole packet's length in 2 bytes.
+            var tpkt = Receive(4);
+            var reply = Receive(((tpkt[2] << 8) | tpkt[3]) - 4);
             var buffer = ByteBuffer.Allocate(StaticConst.IsoPayloadSize);
             buffer.Push(reply, cotpHeader.Length, reply.Length - cotpHeader.Length);
             var response = new TResponse();
