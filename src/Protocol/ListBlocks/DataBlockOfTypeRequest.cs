@@ -32,7 +32,7 @@ namespace Telvelin.PLC.Driver.Simenss.Protocol.ListBlocks
 
         public void Build()
         {
-            Params.Build(First, Seq, GrType.GrBlocksInfo, PduFuncType.PduResponse);
+            Params.Build(First, Seq, GrType.GrBlocksInfo, PduFuncType.SFunListBoT);
             // Cleared on each call, so a first request built after a follow-up sends no pad.
             PadData = null;
             ushort padDataLenth = 0;
