@@ -40,7 +40,7 @@ namespace Telvelin.PLC.Driver.Simenss.Protocol.Iso
 
         public ByteBuffer GetBuffer()
         {
-            var buffer = ByteBuffer.Allocate(4096);
+            var buffer = ByteBuffer.Allocate(StaticConst.IsoPayloadSize);
             buffer.Push(HeaderLength);
             buffer.Push((byte)PduType);
             buffer.Push(DstRef, false);

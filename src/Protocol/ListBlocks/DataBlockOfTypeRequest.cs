@@ -51,7 +51,7 @@ namespace Telvelin.PLC.Driver.Simenss.Protocol.ListBlocks
 
         public ByteBuffer GetBuffer()
         {
-            var buffer = ByteBuffer.Allocate(4096);
+            var buffer = ByteBuffer.Allocate(StaticConst.IsoPayloadSize);
             Header.GetByteBuffer(buffer);
             Params.GetByteBuffer(buffer);
             if (!PadData.IsNullOrEmpty())

@@ -29,7 +29,7 @@ namespace Telvelin.PLC.Driver.Simenss.Protocol.Negotiate
 
         public ByteBuffer GetBuffer()
         {
-            var buffer = ByteBuffer.Allocate(4096);
+            var buffer = ByteBuffer.Allocate(StaticConst.IsoPayloadSize);
             Header.GetByteBuffer(buffer);
             Params.GetByteBuffer(buffer);
             return buffer;

@@ -33,7 +33,7 @@ namespace Telvelin.PLC.Driver.Simenss.Protocol.ReadData
 
         public ByteBuffer GetBuffer()
         {
-            var buffer = ByteBuffer.Allocate(4096);
+            var buffer = ByteBuffer.Allocate(StaticConst.IsoPayloadSize);
             Header.GetByteBuffer(buffer);
             Params.GetByteBuffer(buffer);
             return buffer;
