@@ -1,6 +1,7 @@
 #region using
 
 using Telvelin.Core.Communication.Transport;
+using Telvelin.PLC.Driver.Simenss.Protocol.Common;
 
 #endregion using
 
@@ -33,7 +34,7 @@ namespace Telvelin.PLC.Driver.Simenss.Protocol.Negotiate
         /// </summary>
         public void Build(ushort pduRequest)
         {
-            FunNegotiate = 0xF0;
+            FunNegotiate = (byte)PduFuncType.PduNegotiate;
             Unknown = 0;
             ParallelJobs1 = 1;
             ParallelJobs2 = 1;

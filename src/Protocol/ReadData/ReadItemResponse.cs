@@ -21,8 +21,8 @@ namespace Telvelin.PLC.Driver.Simenss.Protocol.ReadData
             DataLength = buffer.PopUshort(false);
             // For transport sizes other than 3, 7 and 9, the length is divided by 8, so 40 becomes
             // 5.
-            if (TransportSize != 9 && TransportSize != 7 &&
-                TransportSize != 3)
+            if (TransportSize != (byte)TsType.TsResOctet && TransportSize != (byte)TsType.TsResReal &&
+                TransportSize != (byte)TsType.TsResBit)
                 DataLength >>= 3;
 
             // Reads exactly DataLength bytes. When that count is odd, one pad byte is dropped so

@@ -22,7 +22,7 @@ namespace Telvelin.PLC.Driver.Simenss.Protocol.ReadData
 
         public void Build(List<DataItem> dataItems)
         {
-            FunRead = 0x04;
+            FunRead = (byte)PduFuncType.PduFuncRead;
             // More than 255 items wraps this count.
             ItemsCount = (byte)dataItems.Count;
             Items = new ReadItemRequest[ItemsCount];
