@@ -23,8 +23,8 @@ namespace Telvelin.PLC.Driver.Simenss.Protocol.ListBlocks
 
         public void Build(BlockType blockType, ushort db)
         {
-            Ret = 0xff;
-            Size = 0x09;
+            Ret = (byte)ResultCode.OKFF;
+            Size = (byte)TsType.TsResOctet;
             // Counts the bytes after it: prefix, type, 5 digits and A, which is 8.
             DataLen = 0x08;
 

@@ -28,8 +28,8 @@ namespace Telvelin.PLC.Driver.Simenss.Protocol.ListBlocks
 
             if (first)
             {
-                Ret = 0xff;
-                Size = 0x9;
+                Ret = (byte)ResultCode.OKFF;
+                Size = (byte)TsType.TsResOctet;
                 // Length counts the Zero and BlockType bytes that follow it.
                 Length = 2;
                 Zero = 0x30;
