@@ -20,10 +20,7 @@ namespace Telvelin.PLC.Driver.Simenss
     public static class StaticConst
     {
         public const byte IsoTcpVersion = 0x03;
-        /// <summary>
-        /// 0x66 is decimal 102, the ISO-on-TCP port.
-        /// </summary>
-        public const int IsoTcpPort = 0x66;
+        public const int IsoTcpPort = 102;
         public const int IsoInvalidHandle = 0;
         public const int MaxTsapLength = 16;
         public const int MaxIsoFragments = 64;

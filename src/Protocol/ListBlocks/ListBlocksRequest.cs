@@ -26,7 +26,7 @@ namespace Telvelin.PLC.Driver.Simenss.Protocol.ListBlocks
         /// </summary>
         public void Build()
         {
-            Header.Build(PduType.Userdata, Params.PacketLength, 0x00000004);
+            Header.Build(PduType.Userdata, Params.PacketLength, 4);
             Params.Build(true,0, GrType.GrBlocksInfo, PduFuncType.SFunListAll);
             Data = new byte[] { 0x0A, 0x00, 0x00, 0x00 };
         }
