@@ -105,9 +105,9 @@ namespace Telvelin.PLC.Driver.Simenss.Protocol.ListBlocks
             var intfDateDays = buffer.PopUshort(false);
             // Days and milliseconds count from 1984-01-01, so day 1 with 3600000 ms gives
             // 1984-01-02 01:00.
-            var baseData = new DateTime(1984, 1, 1);
-            CodeDateTime = baseData.AddDays(codeDateDays).AddMilliseconds(codeDateMs);
-            IntfDateTime = baseData.AddDays(intfDateDays).AddMilliseconds(intfDateMs);
+            var baseDate = new DateTime(1984, 1, 1);
+            CodeDateTime = baseDate.AddDays(codeDateDays).AddMilliseconds(codeDateMs);
+            IntfDateTime = baseDate.AddDays(intfDateDays).AddMilliseconds(intfDateMs);
             SbbLen = buffer.PopUshort(false);
             AddLen = buffer.PopUshort(false);
 

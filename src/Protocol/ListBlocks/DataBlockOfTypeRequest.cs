@@ -35,18 +35,18 @@ namespace Telvelin.PLC.Driver.Simenss.Protocol.ListBlocks
             Params.Build(First, Seq, GrType.GrBlocksInfo, PduFuncType.SFunListBoT);
             // Cleared on each call, so a first request built after a follow-up sends no pad.
             PadData = null;
-            ushort padDataLenth = 0;
+            ushort padDataLength = 0;
             if (!First)
             {
                 PadData = new byte[4];
                 Params.Seq = Seq;
                 // The 4 pad bytes follow the params, so they count in the header's parameter
                 // length as Params.PacketLength + 4.
-                padDataLenth = 4;
+                padDataLength = 4;
             }
 
             Data.Build(First, BlockType);
-            Header.Build(PduType.Userdata, (ushort)(Params.PacketLength + padDataLenth), Data.PacketLength);
+            Header.Build(PduType.Userdata, (ushort)(Params.PacketLength + padDataLength), Data.PacketLength);
         }
 
         public ByteBuffer GetBuffer()
