@@ -114,14 +114,11 @@ namespace Telvelin.PLC.Driver.Simenss.Protocol.ListBlocks
             LocDataLen = buffer.PopUshort(false);
             Mc7Len = buffer.PopUshort(false);
 
-            var authorBytes = buffer.PopBytes(8);
-            var familyBytes = buffer.PopBytes(8);
-            var headerBytes = buffer.PopBytes(8);
             // Each name is a fixed 8-byte field. Trailing NULs are trimmed, but trailing spaces
             // stay.
-            Author = Encoding.UTF8.GetString(authorBytes).TrimEnd('\0');
-            Family = Encoding.UTF8.GetString(familyBytes).TrimEnd('\0');
-            Header = Encoding.UTF8.GetString(headerBytes).TrimEnd('\0');
+            Author = Encoding.UTF8.GetString(buffer.PopBytes(8)).TrimEnd('\0');
+            Family = Encoding.UTF8.GetString(buffer.PopBytes(8)).TrimEnd('\0');
+            Header = Encoding.UTF8.GetString(buffer.PopBytes(8)).TrimEnd('\0');
 
             Version = buffer.PopByte();
             Unknown2 = buffer.PopByte();

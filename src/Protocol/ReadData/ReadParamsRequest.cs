@@ -57,9 +57,9 @@ namespace Telvelin.PLC.Driver.Simenss.Protocol.ReadData
                 // Stored high byte first in 3 bytes, so only the low 24 bits are kept; 8000
                 // becomes 00 1F 40.
                 item.Address[2] = (byte)(address & 0x0FF);
-                address = (ushort)(address >> 8);
+                address >>= 8;
                 item.Address[1] = (byte)(address & 0x0FF);
-                address = (ushort)(address >> 8);
+                address >>= 8;
                 item.Address[0] = (byte)(address & 0x0FF);
             }
         }
